@@ -402,13 +402,13 @@ public class OverUI : MonoBehaviour
 
 		if(GameR.gameManager.bWin)//结算页面胜利状态
 		{
-			GamePlayR.gameSoundResPlay.PlayWin();
+			GameSoundResR.gameSoundRes.PlayWin();
 			starBg.SetActive(true);
 		}
 
 		else//结算页面失败
 		{
-			GamePlayR.gameSoundResPlay.PlayLost();
+			GameSoundResR.gameSoundRes.PlayLost();
 			starBg.SetActive(false);
 		}
 
@@ -984,7 +984,7 @@ public class OverUI : MonoBehaviour
     void ShowCBtn()
 
 	{
-		
+		EnableBtn();
 	}
 
 

@@ -346,7 +346,7 @@ public class StoreFps1 : MonoBehaviour
 					{
 						wp.setClips(wp.clips+remainingCoins);
 						ShowWp();
-						GameR.gameSoundRes.PlayBuyBullet();
+						GameSoundResR.gameSoundRes.PlayBuyBullet();
 					}
 
 				}

@@ -1,0 +1,10 @@
+public enum GameMode
+{
+	BreakBomb,
+	HostageRescue,
+	CompetitiveMode,
+	SniperMode,
+	KnifeMode,
+	ZombieMode,
+	EliteMode
+}

@@ -1,0 +1,12 @@
+public enum GameState
+{
+	PAUSE,
+	PROGRESS,
+	QGAMEOVER,
+	LEVEL,
+	WEAPON,
+	SHOP2,
+	SETTING,
+	MENU,
+	PLAY
+}

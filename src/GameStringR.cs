@@ -1,0 +1,4 @@
+public class GameStringR
+{
+	public static string cantBuyBullet="Unlock the gun before buying its clips.";
+}

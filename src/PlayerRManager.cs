@@ -1,0 +1,4 @@
+public class PlayerRManager
+{
+	public static PlayerR player=new PlayerR();
+}
