@@ -30,7 +30,10 @@ public static class Example
 				{
 					GameObject go=Find(words[1]);
 					if(go==null) Console.WriteLine("no active object named "+words[1]);
-					else go.SendMessage("OnClick");
+					else{
+						go.SendMessage("OnClick");
+						Console.WriteLine("clicked "+words[1]+", state "+GameR.gameState);
+					}
 				}
 				break;
 				case "slide":
@@ -58,8 +61,6 @@ public static class Example
 			}
 		}catch(IndexOutOfRangeException){
 			Console.WriteLine("missing arguments: "+line);
-		}catch(FormatException){
-			Console.WriteLine("not a number in: "+line);
 		}catch(Exception e){
 			Console.WriteLine("error: "+e.GetType().Name+": "+e.Message);
 		}
@@ -111,7 +112,7 @@ public static class Example
 				for(Transform t=go.transform.parent;t!=null;t=t.parent) path=t.name+"/"+path;
 				Console.WriteLine(path+": "+label.text+(label.color.Equals(new Color(1,1,1,1))?"":" "+label.color));
 			}
-			if(go.GetComponent<UIButton>()!=null) Console.WriteLine("button "+go.name);
+			if(go.GetComponent<UIButton>()!=null) Console.WriteLine("button "+go.transform.parent.name+"/"+go.name);
 		}
 	}
 }

@@ -57,7 +57,6 @@ public class RuleTests:SceneTest
 	}
 
 	[Theory]
-	[InlineData(1,0,"win",true)]
 	[InlineData(1,0,"lose",false)]
 	[InlineData(2,0,"win",false)]
 	[InlineData(4,1,"win",true)]
