@@ -203,7 +203,7 @@ public static class Scenes
 		progress.gameObject.SetActive(false);
 
 		PauseUI pause=Add<PauseUI>("PauseUI",root);
-		Button("PauseBtn",play.play,()=>pause.ShowQPause());
+		Button("PauseBtn",play.play,pause.ShowQPause);
 		pause.slider=progress;
 		pause.qPause=Obj("QPause",root);
 		pause.pause=Obj("Pause",pause.qPause);

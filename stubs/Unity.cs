@@ -122,7 +122,7 @@ namespace UnityEngine
 
 		public static AsyncOperation LoadLevelAsync(string sceneName)
 		{
-			Engine.loading=new AsyncOperation{ allowSceneActivation=true, level=Engine.IndexOf(sceneName) };
+			Engine.loading=new AsyncOperation{ level=Engine.IndexOf(sceneName) };
 			return Engine.loading;
 		}
 	}
