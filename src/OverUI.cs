@@ -145,6 +145,10 @@ public class OverUI : MonoBehaviour
 			    case GameMode.CompetitiveMode://史上塔楼模式
 				    break;
 
+			    case GameMode.ZombieMode://僵尸模式
+                    ZombieQModeManager.curSelectLevel--;
+				    break;
+
 			}
 		}
 
@@ -254,9 +258,9 @@ public class OverUI : MonoBehaviour
         if (btnName == "RankBtn")
         {
 		
-			// Each mode submits to the board for the current map, numbered 1 to 4; the stored
-			// level is read at curMapIndex-1 because storage is zero-based. On any other map index
-			// nothing is submitted, but the board is still shown.
+			// Each mode submits to the board for the current map, numbered 1 to 4: its stored level,
+			// read at curMapIndex-1 because storage is zero-based, or in competitive mode its wins.
+			// On any other map index nothing is submitted, but the board is still shown.
 			switch (GameR.modeManager.curMode)
 			{
 				case GameMode.BreakBomb:
@@ -285,16 +289,16 @@ public class OverUI : MonoBehaviour
 					switch(GameR.mapManager.curMapIndex)
 					{
 						case 1:
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP1",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP1",PlayerRManager.player.CWin);
 						break;
 						case 2:
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP2",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP2",PlayerRManager.player.CWin);
 						break;
 						case 3:
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP3",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP3",PlayerRManager.player.CWin);
 							break;
 						case 4:
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP4",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP4",PlayerRManager.player.CWin);
 							break;
 					}
                     // 史上塔楼排行榜
@@ -306,16 +310,16 @@ public class OverUI : MonoBehaviour
 					switch(GameR.mapManager.curMapIndex)
 					{
 						case 1:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP1",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP1",GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1));
 						break;
 						case 2:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP2",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP2",GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1));
 						break;
 						case 3:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP3",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP3",GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1));
 							break;
 						case 4:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP4",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP4",GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1));
 							break;
 					}
                     // 人质拯救排行榜

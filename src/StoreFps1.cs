@@ -411,27 +411,28 @@ public class StoreFps1 : MonoBehaviour
 				break;
 			case "Map1Mode1":
 			{
-				// The parent object must be named "Map" followed by a number; numbers outside 1..4
-				// submit no score but still open the leaderboards.
+				// The parent object must be named "Map" followed by a number N; board N takes map N's
+				// score, whose level is stored at N-1. Numbers outside 1..4 submit no score but still
+				// open the leaderboards.
 				switch(int.Parse(UIButton.current.transform.parent.name.Replace("Map",string.Empty))){
 					case 1:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP1",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP1",GameR.modeManager.getBombBreakModeLevel(0));
 						}
 						break;
 					case 2:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP2",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP2",GameR.modeManager.getBombBreakModeLevel(1));
 						}
 						break;
 					case 3:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP3",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP3",GameR.modeManager.getBombBreakModeLevel(2));
 						}
 						break;
 					case 4:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP4",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_BOMB_MAP4",GameR.modeManager.getBombBreakModeLevel(3));
 						}
 						break;
 				}
@@ -445,22 +446,22 @@ public class StoreFps1 : MonoBehaviour
 				switch(map){
 					case 1:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP1",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP1",PlayerRManager.player.CWin);
 						}
 						break;
 					case 2:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP2",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP2",PlayerRManager.player.CWin);
 						}
 						break;
 					case 3:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP3",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP3",PlayerRManager.player.CWin);
 						}
 						break;
 					case 4:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP4",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_MAP4",PlayerRManager.player.CWin);
 						}
 						break;
 				}
@@ -472,22 +473,22 @@ public class StoreFps1 : MonoBehaviour
 				switch(int.Parse(UIButton.current.transform.parent.name.Replace("Map",string.Empty))){
 					case 1:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP1",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP1",GameR.modeManager.getHostageRescueModeLevel(0));
 						}
 						break;
 					case 2:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP2",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP2",GameR.modeManager.getHostageRescueModeLevel(1));
 						}
 						break;
 					case 3:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP3",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP3",GameR.modeManager.getHostageRescueModeLevel(2));
 						}
 						break;
 					case 4:
 						{
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP4",GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_MAP4",GameR.modeManager.getHostageRescueModeLevel(3));
 						}
 						break;
 				}
@@ -660,7 +661,7 @@ public class StoreFps1 : MonoBehaviour
 			}
 			watchBtn.SetActive(false);
 		}else{
-			watchBtn.SetActive(false);
+			watchBtn.SetActive(true);
 			buyClipBtn.SetActive(false);
 			buyBtn.SetActive(true);
 			// The count of remaining ads is watchAds minus WatchedAds; for example, 3 required and
@@ -1126,6 +1127,7 @@ public class StoreFps1 : MonoBehaviour
 				GameR.weaponManager.EquipeGun(curWp);
 				PlayerRManager.player.setCurSelectedGun(curWp);
 			}
+			ShowWp();
 			ShowMessage.msg.showMsg("Unlock "+((GUNS)curWp)+" Success.");
 		}else{
 			ShowWp();

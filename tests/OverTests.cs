@@ -67,7 +67,7 @@ public class OverTests:SceneTest
 	}
 
 	[Fact]
-	public void ZombieWin_AdvancesTheZombieLevel()
+	public void ZombieWin_AdvancesTheZombieLevelAndRestartReplaysIt()
 	{
 		Play(GameMode.ZombieMode);
 		Run("over win 7 0 5 10 30","wait 5");
@@ -76,6 +76,8 @@ public class OverTests:SceneTest
 		Assert.Equal(2,ZombieQModeManager.curSelectLevel);
 		Assert.Equal(1,GameR.modeManager.getStars(GameMode.ZombieMode,0,1));
 		Assert.True(Stars(1));
+		Run("click RestartBtn");
+		Assert.Equal(1,ZombieQModeManager.curSelectLevel);
 	}
 
 	[Fact]
@@ -145,6 +147,16 @@ public class OverTests:SceneTest
 		Run("over win 1 0 1 1 0","wait 1.6","click RankBtn");
 		Assert.Equal(2,GameManager.boards["LEADERBOARD_ID_BREAKBOMB_MAP1"]);
 		Assert.Contains("board LEADERBOARD_ID_BREAKBOMB_MAP1: 2",Output);
+
+		// The other modes submit their own score: the hostage level, the competitive wins.
+		GameR.modeManager.setHostageRescueModeLevel(0,3);
+		Player.setCTJ(true,0,0);
+		GameR.modeManager.setCurMode(GameMode.HostageRescue);
+		Run("click RankBtn");
+		Assert.Equal(3,GameManager.boards["LEADERBOARD_ID_HOSTAGE_MAP1"]);
+		GameR.modeManager.setCurMode(GameMode.CompetitiveMode);
+		Run("click RankBtn");
+		Assert.Equal(1,GameManager.boards["LEADERBOARD_ID_COMPETITIVE_MAP1"]);
 	}
 
 	[Fact]

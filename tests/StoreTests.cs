@@ -101,15 +101,16 @@ public class StoreTests:SceneTest
 	[Fact]
 	public void Watch_UnlocksWhenTheCountReachesWatchAds()
 	{
-		Run("click weaponBtn","click WeaponW2");
+		Run("click weaponBtn","click WeaponW2","click Watch");
 		WeaponR mp5=GameR.weaponManager.GetWeapon((int)GUNS.MP5);
-		Any("Watch").SendMessage("OnClick");
 		Assert.Equal(1,mp5.WatchedAds);
 		Assert.False(mp5.active);
-		Any("Watch").SendMessage("OnClick");
+		Run("click Watch");
 		Assert.True(mp5.active);
 		Assert.Equal((int)GUNS.MP5,Player.curSelectedMainGun);
 		Assert.Equal("Unlock MP5 Success.",Label("Message"));
+		Assert.False(Any("BuyBtn").activeSelf);
+		Assert.True(Any("Equip").activeSelf);
 	}
 
 	[Fact]
@@ -269,18 +270,19 @@ public class StoreTests:SceneTest
 		GameR.modeManager.setHostageRescueModeLevel(1,2);
 		GameR.mapManager.SetCurMapIndex(3);
 		Player.setCTJ(true,5,1);
-		GameR.mapManager.SetCurMapIndex(1);
+		Player.setCTJ(true,5,1);
 		Run("click rankBtn");
 		Assert.Equal("4",Label("Map1/Level"));
 		Assert.Equal("2",Label("Map2/Hostage"));
-		Assert.Equal("1",Label("Map3/Competitive"));
+		Assert.Equal("2",Label("Map3/Competitive"));
 		Assert.Equal("0",Label("Map1/Competitive"));
 
-		Run("click Map2/Map1Mode1","click Map3/Map1Mode2","click Map4/Map1Mode3");
-		Assert.Equal(4,GameManager.boards["LEADERBOARD_ID_BOMB_MAP2"]);
-		Assert.True(GameManager.boards.ContainsKey("LEADERBOARD_ID_COMPETITIVE_MAP3"));
-		Assert.True(GameManager.boards.ContainsKey("LEADERBOARD_ID_HOSTAGE_MAP4"));
-		Assert.Contains("board LEADERBOARD_ID_HOSTAGE_MAP4",Output);
+		// Each board takes its own map's score, whatever map is chosen.
+		Run("click Map1/Map1Mode1","click Map3/Map1Mode2","click Map2/Map1Mode3");
+		Assert.Equal(4,GameManager.boards["LEADERBOARD_ID_BOMB_MAP1"]);
+		Assert.Equal(2,GameManager.boards["LEADERBOARD_ID_COMPETITIVE_MAP3"]);
+		Assert.Equal(2,GameManager.boards["LEADERBOARD_ID_HOSTAGE_MAP2"]);
+		Assert.Contains("board LEADERBOARD_ID_HOSTAGE_MAP2",Output);
 	}
 
 	[Fact]
