@@ -198,7 +198,7 @@ public static class Scenes
 		PlayUI play=Add<PlayUI>("PlayUI",root);
 		play.recoGun=GUNS.AWP;
 		play.play=Obj("Play",root);
-		play.rader=Obj("Rader",play.play);
+		play.radar=Obj("Radar",play.play);
 		UISlider progress=Slider("Progress",root,null);
 		progress.gameObject.SetActive(false);
 

@@ -16,7 +16,7 @@ public class LevelInfoFps1 : MonoBehaviour
 		panel.SetActive(show);
 	}
 
-	// Loads the map as StoreFps1.StartGameDeleay does for the other modes.
+	// Loads the map as StoreFps1.StartGameDelay does for the other modes.
 	public void StartBtn()
 	{
 		Application.LoadLevel(GameR.mapManager.curMapIndex);

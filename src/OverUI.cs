@@ -828,11 +828,11 @@ public class OverUI : MonoBehaviour
 		{
 			if(TryGun.preMainGun!=GUNS.NULL)
 			{
-				GameR.weaponManager.EquipeGun((int)TryGun.preMainGun);
+				GameR.weaponManager.EquipGun((int)TryGun.preMainGun);
 			}
 			else
 			{
-				GameR.weaponManager.EquipeGun(3);
+				GameR.weaponManager.EquipGun(3);
 			}
 		}
 
@@ -840,16 +840,16 @@ public class OverUI : MonoBehaviour
 		{
 			if(TryGun.preSubGun!=GUNS.NULL)
 			{
-				GameR.weaponManager.EquipeGun((int)TryGun.preSubGun);
+				GameR.weaponManager.EquipGun((int)TryGun.preSubGun);
 			}
 			else
 			{
-				GameR.weaponManager.EquipeGun(7);
+				GameR.weaponManager.EquipGun(7);
 			}
 		}
 
 
-		PlayUI.playUIScript.ShowRader(false);
+		PlayUI.playUIScript.ShowRadar(false);
 
         
 		GameR.SetGameState(GameState.QGAMEOVER);

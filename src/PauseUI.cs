@@ -41,7 +41,7 @@ public class PauseUI : MonoBehaviour
 	/// Sliders store value*0.5-0.1, the inverse of the change callbacks, e.g. sensitivity 1.0 shows
 	/// as slider 0.4.
 	/// </summary>
-	public void ShowPauseDeleay()
+	public void ShowPauseDelay()
 	{
 		ts.ResetToBeginning();
 		ts.PlayForward();
@@ -77,14 +77,14 @@ public class PauseUI : MonoBehaviour
 
 		pauseObj.SetActive(false);
 		pause.SetActive(true);
-		Invoke("ShowPauseDeleayAd",1.2f);
+		Invoke("ShowPauseDelayAd",1.2f);
 
 
 	}
 
-    void ShowPauseDeleayAd()
+    void ShowPauseDelayAd()
     {
-        ShowPauseDeleay();
+        ShowPauseDelay();
     }
 
 	// 设置鼠标滑动灵敏度回调

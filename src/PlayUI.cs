@@ -7,7 +7,7 @@ public class PlayUI : MonoBehaviour
 	// The gun the scene recommends for a trial; NULL for none.
 	public GUNS recoGun=GUNS.NULL;
 	public GameObject play;
-	public GameObject rader;
+	public GameObject radar;
 
 	void Awake()
 	{
@@ -28,8 +28,8 @@ public class PlayUI : MonoBehaviour
 		}
 	}
 
-	public void ShowRader(bool show)
+	public void ShowRadar(bool show)
 	{
-		rader.SetActive(show);
+		radar.SetActive(show);
 	}
 }

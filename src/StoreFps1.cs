@@ -78,7 +78,7 @@ public class StoreFps1 : MonoBehaviour
 	{
 		// The try-gun offer is picked once per screen load; buying or unlocking a gun later does
 		// not refresh it.
-		tryGun=ShowRandowGun();
+		tryGun=ShowRandomGun();
 		
 		if(tryGun==-1){
 			giftObj.SetActive(false);
@@ -94,7 +94,7 @@ public class StoreFps1 : MonoBehaviour
 		coins.text=""+PlayerRManager.player.coins;
 	}
 
-	void StartGameDeleay()
+	void StartGameDelay()
 	{
 		switch(GameR.modeManager.curMode)
 		{
@@ -237,7 +237,7 @@ public class StoreFps1 : MonoBehaviour
 						storeScript.ShowLevel(false);
 						return;
 					}
-					StartGameDeleay();
+					StartGameDelay();
 				}
 				break;
 			case "mission01":
@@ -355,7 +355,7 @@ public class StoreFps1 : MonoBehaviour
 				{
 					bButtonClick=false;
 					GameSoundResR.gameSoundRes.PlayEquip();
-					GameR.weaponManager.EquipeGun(curWp);
+					GameR.weaponManager.EquipGun(curWp);
 					ShowWp();
 				}
 				break;
@@ -651,7 +651,7 @@ public class StoreFps1 : MonoBehaviour
 			// Shop.Buy.
 			clipPrice.text=""+5*weaponR.clipPrice;
 
-			if(GameR.weaponManager.CheckCurGunEquiped(curWp)){
+			if(GameR.weaponManager.CheckCurGunEquipped(curWp)){
 				equip.SetActive(true);
 				equipBtn.SetActive(false);
 			}else{
@@ -1124,7 +1124,7 @@ public class StoreFps1 : MonoBehaviour
 			// The gun is equipped and selected only in the scene at build index 0; in other scenes
 			// it is only unlocked.
 			if(SceneManager.GetActiveScene().buildIndex == 0){
-				GameR.weaponManager.EquipeGun(curWp);
+				GameR.weaponManager.EquipGun(curWp);
 				PlayerRManager.player.setCurSelectedGun(curWp);
 			}
 			ShowWp();
@@ -1139,7 +1139,7 @@ public class StoreFps1 : MonoBehaviour
 		WeaponR weaponR=GameR.weaponManager.GetWeapon(curWp);
 		weaponR.setActive(true,false);
 		if(SceneManager.GetActiveScene().buildIndex == 0){
-			GameR.weaponManager.EquipeGun(curWp);
+			GameR.weaponManager.EquipGun(curWp);
 			PlayerRManager.player.setCurSelectedGun(curWp);
 		}
 				ShowWp();
@@ -1150,7 +1150,7 @@ public class StoreFps1 : MonoBehaviour
 	/// Builds a list of locked weapon indices 0..7 and returns one of them at random, or -1 when
 	/// none are locked.
 	/// </summary>
-	public int ShowRandowGun()
+	public int ShowRandomGun()
 	{
 		al.Clear();
 

@@ -31,7 +31,7 @@ public class TryGun : MonoBehaviour
 		}else{
 			preMainGun=(GUNS)PlayerRManager.player.curSelectedMainGun;
 		}
-		GameR.weaponManager.EquipeGun((int)gun);
+		GameR.weaponManager.EquipGun((int)gun);
 		CloseBtn();
 	}
 

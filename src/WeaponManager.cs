@@ -18,12 +18,12 @@ public class WeaponManager
 	}
 
 	// Makes it the player's selected gun of its kind.
-	public void EquipeGun(int gun)
+	public void EquipGun(int gun)
 	{
 		PlayerRManager.player.setCurSelectedGun(gun);
 	}
 
-	public bool CheckCurGunEquiped(int gun)
+	public bool CheckCurGunEquipped(int gun)
 	{
 		return PlayerRManager.player.curSelectedMainGun==gun||PlayerRManager.player.curSelectedSubGun==gun;
 	}
