@@ -461,9 +461,9 @@ public class OverUI : MonoBehaviour
 					player = PlayerRManager.player;
 					// Accuracy is hits divided by shots, e.g. 8 of 10 gives 0.8 and three stars, 6
 					// of 10 gives 0.6 and two, 5 of 10 gives 0.5 and one. Only a win gets stars.
-					float s = (float)player.shoothited/(float)player.shootCount;
+					float score = (float)player.shoothited/(float)player.shootCount;
 
-					if(s>0.7f)
+					if(score>0.7f)
 					{
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -471,7 +471,7 @@ public class OverUI : MonoBehaviour
 						Invoke("ShowCBtn",4f);
 					}
 
-					else if(s<=0.7f&&s>0.5f)
+					else if(score<=0.7f&&score>0.5f)
 					{
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -522,7 +522,7 @@ public class OverUI : MonoBehaviour
 					Debug.Log(player.shootCount);
 
 
-					int p = 0;
+					int earnedStars = 0;
 
 
 					Debug.Log("score:"+score);
@@ -531,7 +531,7 @@ public class OverUI : MonoBehaviour
 					if(score>0.7f)
 					{
 
-						p = 3;
+						earnedStars = 3;
 
 
 						Invoke("star1",1f);
@@ -543,7 +543,7 @@ public class OverUI : MonoBehaviour
 					else if(score<=0.7f&&score>0.5f)
 					{
 
-						p = 2;
+						earnedStars = 2;
 						Invoke("star1",1f);
 						Invoke("star2",2f);
 						Invoke("ShowCBtn",3f);
@@ -551,7 +551,7 @@ public class OverUI : MonoBehaviour
 					else
 					{
 
-						p = 1;
+						earnedStars = 1;
 
 						Invoke("star1",1f);
 						Invoke("ShowCBtn",2f);
@@ -559,11 +559,11 @@ public class OverUI : MonoBehaviour
 
 
 					// The saved star count only ever goes up; a worse replay keeps the old best.
-					int st = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel);
+					int savedStars = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel);
 
-					if(p>st)
+					if(earnedStars>savedStars)
 					{
-						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel,p);
+						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel,earnedStars);
 					}
 
 
@@ -637,7 +637,7 @@ public class OverUI : MonoBehaviour
 					Debug.Log(player.shootCount);
 
 
-					int p = 0;
+					int earnedStars = 0;
 
 				
 					Debug.Log("score:"+score);
@@ -648,7 +648,7 @@ public class OverUI : MonoBehaviour
 					if(score>0.7f||(player.shoothited==0))
 					{
 
-						p = 3;
+						earnedStars = 3;
 
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -658,7 +658,7 @@ public class OverUI : MonoBehaviour
 
 					else if(score<=0.7f&&score>0.5f)
 					{
-						p = 2;
+						earnedStars = 2;
 
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -666,18 +666,18 @@ public class OverUI : MonoBehaviour
 					}
 					else
 					{
-						p = 1;
+						earnedStars = 1;
 						Invoke("star1",1f);
 						Invoke("ShowCBtn",2f);
 					}
 
 
 
-					int st = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel);
+					int savedStars = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel);
 
-					if(p>st)
+					if(earnedStars>savedStars)
 					{
-						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel,p);
+						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel,earnedStars);
 					}
 
 					BreakBombModeManager.curSelectLevel++;
@@ -720,7 +720,7 @@ public class OverUI : MonoBehaviour
 					Debug.Log(player.shootCount);
 
 
-					int p = 0;
+					int earnedStars = 0;
 
 							
 					Debug.Log("score:"+score);
@@ -731,7 +731,7 @@ public class OverUI : MonoBehaviour
 					{
 
 
-						p = 3;
+						earnedStars = 3;
 
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -742,7 +742,7 @@ public class OverUI : MonoBehaviour
 					else if(score<=0.7f&&score>0.5f)
 					{
 
-						p = 2;
+						earnedStars = 2;
 						Invoke("star1",1f);
 						Invoke("star2",2f);
 						Invoke("ShowCBtn",3f);
@@ -750,7 +750,7 @@ public class OverUI : MonoBehaviour
 					else
 					{
 
-						p = 1;
+						earnedStars = 1;
 						Invoke("star1",1f);
 						Invoke("ShowCBtn",2f);
 					}
@@ -758,11 +758,11 @@ public class OverUI : MonoBehaviour
 
 
 					
-					int st = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel);
+					int savedStars = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel);
 
-					if(p>st)
+					if(earnedStars>savedStars)
 					{
-						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel,p);
+						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel,earnedStars);
 					}
 					
 					HostageRescueModeManager.curSelectLevel++;
@@ -860,18 +860,18 @@ public class OverUI : MonoBehaviour
 			result.color = Color.green;
 
 
-			int l = 1;
+			int unlockedLevel = 1;
 
 			switch(GameR.modeManager.curMode)
 			{
 				case GameMode.BreakBomb://进攻模式
-					l = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1);
+					unlockedLevel = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1);
 				
 					// Unlocks the next level only when the level just won is the highest unlocked,
 					// e.g. unlocked 5 and won 5 gives 6, while winning level 3 leaves it at 5.
-					if(BreakBombModeManager.curSelectLevel>=l)
+					if(BreakBombModeManager.curSelectLevel>=unlockedLevel)
 					{
-						GameR.modeManager.setBombBreakModeLevel(GameR.mapManager.curMapIndex-1,l+1);
+						GameR.modeManager.setBombBreakModeLevel(GameR.mapManager.curMapIndex-1,unlockedLevel+1);
 					}
 
 
@@ -882,11 +882,11 @@ public class OverUI : MonoBehaviour
 			
 				case GameMode.HostageRescue://人质拯救模式
 
-					l = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1);
+					unlockedLevel = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex-1);
 				
-					if(HostageRescueModeManager.curSelectLevel>=l)
+					if(HostageRescueModeManager.curSelectLevel>=unlockedLevel)
 					{
-						GameR.modeManager.setHostageRescueModeLevel(GameR.mapManager.curMapIndex-1,l+1);
+						GameR.modeManager.setHostageRescueModeLevel(GameR.mapManager.curMapIndex-1,unlockedLevel+1);
 					}
 
 					levelObj.SetActive(true);

@@ -261,10 +261,10 @@ public class StoreFps1 : MonoBehaviour
 						GameR.mapManager.SetCurMapIndex(3);
 						ShowLevel(false);
 					}else{
-						int remainingCoins=Shop.Buy(1,map.price);
+						int bought=Shop.Buy(1,map.price);
 						// The map is unlocked only when Shop.Buy returns more than zero; a return
 						// of 0 leaves the map locked.
-						if(remainingCoins>0){
+						if(bought>0){
 							GameR.mapManager.SetCurMapIndex(3);
 							map.setActive(true);
 							ShowLevel(false);
@@ -279,8 +279,8 @@ public class StoreFps1 : MonoBehaviour
 						GameR.mapManager.SetCurMapIndex(4);
 						ShowLevel(false);
 					}else{
-						int remainingCoins=Shop.Buy(1,map.price);
-						if(remainingCoins>0){
+						int bought=Shop.Buy(1,map.price);
+						if(bought>0){
 							GameR.mapManager.SetCurMapIndex(4);
 							map.setActive(true);
 							ShowLevel(false);
@@ -295,8 +295,8 @@ public class StoreFps1 : MonoBehaviour
 						GameR.mapManager.SetCurMapIndex(5);
 						ShowLevel(false);
 					}else{
-						int remainingCoins=Shop.Buy(1,map.price);
-						if(remainingCoins>0){
+						int bought=Shop.Buy(1,map.price);
+						if(bought>0){
 							GameR.mapManager.SetCurMapIndex(5);
 							map.setActive(true);
 							ShowLevel(false);
@@ -341,10 +341,10 @@ public class StoreFps1 : MonoBehaviour
 						return;
 					}
 					int clipPrice=wp.getClipPrice();
-					int remainingCoins=Shop.Buy(5,clipPrice);
-					if(remainingCoins>0)
+					int bought=Shop.Buy(5,clipPrice);
+					if(bought>0)
 					{
-						wp.setClips(wp.clips+remainingCoins);
+						wp.setClips(wp.clips+bought);
 						ShowWp();
 						GameSoundResR.gameSoundRes.PlayBuyBullet();
 					}
@@ -365,10 +365,10 @@ public class StoreFps1 : MonoBehaviour
 					// digits.
 					int gold=int.Parse(input.text);
 					if(gold>0){
-						int remainingCoins=Shop.Buy(gold,1);
-						if(remainingCoins>0)
+						int bought=Shop.Buy(gold,1);
+						if(bought>0)
 						{
-							PlayerRManager.player.setDefense(PlayerRManager.player.defense+remainingCoins);
+							PlayerRManager.player.setDefense(PlayerRManager.player.defense+bought);
 							ShowSetting();
 						}
 							
@@ -1152,11 +1152,11 @@ public class StoreFps1 : MonoBehaviour
 	/// </summary>
 	public int ShowRandomGun()
 	{
-		al.Clear();
+		lockedGuns.Clear();
 
 		for(int i=0;i<8;i++){
 			if(!GameR.weaponManager.GetWeapon(i).active){
-				al.Add(i);
+				lockedGuns.Add(i);
 				
 			}
 		}
@@ -1165,10 +1165,10 @@ public class StoreFps1 : MonoBehaviour
 		// button in that case, so TryGun never receives -1.
 		int selected=-1;
 
-		if(al.Count>0){
+		if(lockedGuns.Count>0){
 			// Random.Range with int arguments excludes the upper bound, so the index stays within
-			// 0..al.Count-1 and every locked gun has an equal chance.
-			selected=(int)al[UnityEngine.Random.Range(0,al.Count)];
+			// 0..lockedGuns.Count-1 and every locked gun has an equal chance.
+			selected=(int)lockedGuns[UnityEngine.Random.Range(0,lockedGuns.Count)];
 		}
 
 
@@ -1176,7 +1176,7 @@ public class StoreFps1 : MonoBehaviour
 		return selected;
 	}
 
-	private ArrayList al=new ArrayList();
+	private ArrayList lockedGuns=new ArrayList();
 	private int tryGun;
 	private int curSelectLevel=1;
 	private int levelCount=9;
