@@ -461,7 +461,7 @@ public class OverUI : MonoBehaviour
 					player = PlayerRManager.player;
 					// Accuracy is hits divided by shots, e.g. 8 of 10 gives 0.8 and three stars, 6
 					// of 10 gives 0.6 and two, 5 of 10 gives 0.5 and one. Only a win gets stars.
-					float score = (float)player.shoothited/(float)player.shootCount;
+					float score = (float)player.shoothited/player.shootCount;
 
 					if(score>0.7f)
 					{
@@ -516,7 +516,7 @@ public class OverUI : MonoBehaviour
 				if(GameR.gameManager.bWin)
 				{
 
-					float score = (float)player.shoothited/(float)player.shootCount;
+					float score = (float)player.shoothited/player.shootCount;
 
 					Debug.Log(player.shoothited);
 					Debug.Log(player.shootCount);
@@ -631,7 +631,7 @@ public class OverUI : MonoBehaviour
 				{
 
 
-					float score = (float)player.shoothited/(float)player.shootCount;
+					float score = (float)player.shoothited/player.shootCount;
 
 					Debug.Log(player.shoothited);
 					Debug.Log(player.shootCount);
@@ -714,7 +714,7 @@ public class OverUI : MonoBehaviour
 
 
 
-					float score = (float)player.shoothited/(float)player.shootCount;
+					float score = (float)player.shoothited/player.shootCount;
 
 					Debug.Log(player.shoothited);
 					Debug.Log(player.shootCount);
@@ -832,7 +832,7 @@ public class OverUI : MonoBehaviour
 			}
 			else
 			{
-				GameR.weaponManager.EquipGun(3);
+				GameR.weaponManager.EquipGun((int)GUNS.M4A1);
 			}
 		}
 
@@ -844,7 +844,7 @@ public class OverUI : MonoBehaviour
 			}
 			else
 			{
-				GameR.weaponManager.EquipGun(7);
+				GameR.weaponManager.EquipGun((int)GUNS.Deagle);
 			}
 		}
 

@@ -93,7 +93,7 @@ public class PauseUI : MonoBehaviour
 		// Maps slider range 0..1 to 0.2..2.2, e.g. slider 0.4 gives 1.0.
 		GameR.sensitivityValue = (sensitivity.value+0.1f)*2.0f;
 			
-		sensitivityValue.text =string.Empty+GameR.sensitivityValue.ToString("0.00");
+		sensitivityValue.text = GameR.sensitivityValue.ToString("0.00");
 	}
 
 	// 设置准星移动速度回调
@@ -101,7 +101,7 @@ public class PauseUI : MonoBehaviour
 	{
 		GameR.smoothSpeed = (smoothSpeedSlider.value+0.1f)*2.0f;
 
-		smoothSpeedLabel.text = string.Empty+GameR.smoothSpeed.ToString("0.00");
+		smoothSpeedLabel.text = GameR.smoothSpeed.ToString("0.00");
 	}
 	
 	public void PauseBtnResponse()

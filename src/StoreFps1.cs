@@ -340,8 +340,7 @@ public class StoreFps1 : MonoBehaviour
 						ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 						return;
 					}
-					int clipPrice=wp.getClipPrice();
-					int bought=Shop.Buy(5,clipPrice);
+					int bought=Shop.Buy(5,wp.getClipPrice());
 					if(bought>0)
 					{
 						wp.setClips(wp.clips+bought);
@@ -774,9 +773,7 @@ public class StoreFps1 : MonoBehaviour
 	}
 
 	public void ShowLevel(bool bSelectedLevel){
-		if(GameR.modeManager.curMode==GameMode.BreakBomb){
-			int mapCurLevel=GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex-1);
-		}else{
+		if(GameR.modeManager.curMode!=GameMode.BreakBomb){
 
 			m4a1Obj.SetActive(false);
 			m249Obj.SetActive(false);
